@@ -46,7 +46,7 @@ public class OBJ : MonoBehaviour
         if (Damage)
         {
             //Если нанесен удар с достаточной для разрушения скоростью
-            if ((col.rigidbody && col.rigidbody.velocity.magnitude >= VelosityForDamage) || (GetComponent<Rigidbody>() && GetComponent<Rigidbody>().velocity.magnitude >= VelosityForDamage))
+            if ((col.rigidbody && col.rigidbody.velocity.magnitude >= VelosityForDamage) || (GetComponent<Rigidbody2D>() && GetComponent<Rigidbody2D>().velocity.magnitude >= VelosityForDamage))
             {
                 //Если коллайдер ИГРОК
                 if (col.gameObject.CompareTag("Element"))

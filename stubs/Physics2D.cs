@@ -17,12 +17,6 @@ namespace UnityEngine
         }
     }
 
-    // Unity's 3D body.
-    public class Rigidbody : Component
-    {
-        public Vector3 velocity;
-    }
-
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
