@@ -33,9 +33,9 @@ public class Strela : MonoBehaviour
             lastpoints++;
 
         }
-        // The Rigidbody2D check skips this once the arrow has anchored, because the collision
-        // handler destroys that body.
-        if (lastpoints+1>=Dlina && GetComponent<Rigidbody2D>())
+        // The flag check skips this once the arrow has anchored: the collision handler destroys
+        // the Rigidbody2D, but only at the frame's end.
+        if (lastpoints+1>=Dlina && GetComponent<Rigidbody2D>() && flag)
         {
             GameObject.FindGameObjectWithTag("Music").SendMessage("PlaySound", "Whip");
             Destroy(this.gameObject);
@@ -45,7 +45,7 @@ public class Strela : MonoBehaviour
     }
     void OnCollisionEnter2D (Collision2D col)
     {
-        if (col.gameObject.CompareTag("Box") || col.gameObject.CompareTag("Stone"))
+        if ((col.gameObject.CompareTag("Box") || col.gameObject.CompareTag("Stone")) && lastpoints+1<Dlina)
         {
             Destroy(GetComponent<Rigidbody2D>());
             Destroy(GetComponent<BoxCollider2D>());
@@ -54,8 +54,8 @@ public class Strela : MonoBehaviour
 
 
 
-            // This writes slot lastpoints + 1, so it needs a free slot; the out-of-rope check in
-            // FixedUpdate destroys the arrow before the array is full.
+            // This writes slot lastpoints + 1, so it needs a free slot; an arrow out of rope, whose
+            // Destroy waits for the frame's end, does not anchor.
             points[lastpoints + 1] = Instantiate(PointGen, transform.position, Quaternion.identity) as GameObject;
             points[lastpoints + 1].GetComponent<SpringJoint2D>().connectedBody = points[lastpoints].GetComponent<Rigidbody2D>();
             points[lastpoints + 1].GetComponent<SpringJoint2D>().distance = interval;
