@@ -11,13 +11,13 @@ public class RandomTrack : MonoBehaviour
     public GameObject[] UndegroundObj;      //Объекты первой зоны
     public GameObject[] StreetObj;          //Объекты второй зоны
     public float RandomSize = 0.3f;         //Случайный размер объекта
-    Vector3 PosPoz;
+    Vector3 LastPositionCreate;
     public GameObject Player;
     void Start()
     {
-        // PosPoz is where the last spawn happened; spawning resumes once the first point is
-        // DistanseOnCreate away and above it.
-        PosPoz = PositionCreate[0].transform.position;                  //Определяем нулевой позиции (первый на уровне)
+        // LastPositionCreate is where the last spawn happened; spawning resumes once the first
+        // point is DistanseOnCreate away and above it.
+        LastPositionCreate = PositionCreate[0].transform.position;      //Определяем нулевой позиции (первый на уровне)
         Player = GameObject.FindGameObjectWithTag("Player").transform.GetChild(0).gameObject;   //Игрок
         StartCoroutine("UnderGround");                                  //Запуск первой зоны
     }
@@ -43,11 +43,11 @@ public class RandomTrack : MonoBehaviour
         while (true)
         {
             // Checked every 0.2 s of scaled time, so spawning stops during pause.
-            if (Vector3.Distance(PosPoz, PositionCreate[0].transform.position) > DistanseOnCreate)
-                if (PosPoz.y < PositionCreate[0].transform.position.y)
+            if (Vector3.Distance(LastPositionCreate, PositionCreate[0].transform.position) > DistanseOnCreate)
+                if (LastPositionCreate.y < PositionCreate[0].transform.position.y)
                     for (int a = 0; a < CountOfOneRaz; a++)
                     {
-                        PosPoz = PositionCreate[0].transform.position;
+                        LastPositionCreate = PositionCreate[0].transform.position;
                         // The int overload gives 0 to 99: 10% each for kinds 1, 2 and 3, and 70%
                         // for kind 0.
                         float ran = Random.Range(0, 100);
@@ -77,11 +77,11 @@ public class RandomTrack : MonoBehaviour
     {
         while (true)
         {
-            if (Vector3.Distance(PosPoz, PositionCreate[0].transform.position) > DistanseOnCreate)
-                if (PosPoz.y < PositionCreate[0].transform.position.y)
+            if (Vector3.Distance(LastPositionCreate, PositionCreate[0].transform.position) > DistanseOnCreate)
+                if (LastPositionCreate.y < PositionCreate[0].transform.position.y)
                     for (int a = 0; a < CountOfOneRaz; a++)
                     {
-                        PosPoz = PositionCreate[0].transform.position;
+                        LastPositionCreate = PositionCreate[0].transform.position;
                         // Here kinds 1 and 2 are 10% each and kind 0 is 80%, so StreetObj needs at
                         // least 3 entries.
                         float ran = Random.Range(0, 100);
@@ -107,8 +107,8 @@ public class RandomTrack : MonoBehaviour
     {
         while (true)
         {
-            if (Vector3.Distance(PosPoz, PositionCreate[0].transform.position) > DistanseOnCreate)
-                if (PosPoz.y < PositionCreate[0].transform.position.y)
+            if (Vector3.Distance(LastPositionCreate, PositionCreate[0].transform.position) > DistanseOnCreate)
+                if (LastPositionCreate.y < PositionCreate[0].transform.position.y)
                 {
 
                 }
