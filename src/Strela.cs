@@ -33,9 +33,9 @@ public class Strela : MonoBehaviour
             lastpoints++;
 
         }
-        // The flag check skips this once the arrow has anchored: the collision handler destroys
-        // the Rigidbody2D, but only at the frame's end.
-        if (lastpoints+1>=Dlina && GetComponent<Rigidbody2D>() && flag)
+        // The flag check skips this once the arrow has anchored (the collision handler's Destroy
+        // of the Rigidbody2D waits for the frame's end).
+        if (lastpoints+1>=Dlina && flag)
         {
             GameObject.FindGameObjectWithTag("Music").SendMessage("PlaySound", "Whip");
             Destroy(this.gameObject);
